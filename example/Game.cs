@@ -89,6 +89,9 @@ public class Game
         foreach (GameObject go in objects.Where(g => g && g.GetComponent<Rigidbody>() != null)) {
             go.transform.position += go.GetComponent<Rigidbody>().velocity * FrameTime;
         }
+        foreach (AudioSource audio in objects.Where(g => g).SelectMany(g => g.GetComponents<AudioSource>()).Where(a => a.isPlaying)) {
+            audio.time += FrameTime;
+        }
         Input.buttonsDown.Clear();
         LoadAsked();
     }
@@ -192,6 +195,7 @@ public class Game
         Script<cube4_first_puzzle>().TimeChangesToDefaultColor = 1;
         Script<left_door_script>().forceX = 10;
         Script<harp_platform_script>().forceY = 2;
+        Script<harp_platform_script>().max_height = 5;
         Script<moving_platform_y_axis>().forceY = 5;
         Script<moving_platform_z_axis>().forceZ = 5;
         Script<moving_rotating_platform_y_axis>().speed = 5;

@@ -161,7 +161,9 @@ public class Player_control_script : MonoBehaviour {
 		// Negated, so positive Vertical input pushes along local -z; the model presumably faces
 		// that way.
 		movement.z = moveVertical * -maxSpeed;
-		rb.AddForce (transform.TransformDirection (movement));
+		// Scaled to this frame's share of a physics step, as the forces of all frames since the
+		// last step act together, so the push per second is the same at any frame rate.
+		rb.AddForce (transform.TransformDirection (movement) * (Time.deltaTime / Time.fixedDeltaTime));
 		// Horizontal input turns the player rather than strafing: full input with cameraRotation 3
 		// rotates 3 degrees per frame, so turn speed depends on frame rate.
 		transform.Rotate (Vector3.up * movement.x);
@@ -225,15 +227,23 @@ public class Player_control_script : MonoBehaviour {
 
 		}
 
-		// health_reduction is set true each frame and cleared only once timer_damage passes 0.0489
-		// s, so every frame up to then takes one point. At 60 fps that is about three points per
-		// hit.
+		// Contacts and the damage below both change health, so the bar follows it every frame.
+		health_bar_0.SetActive (health == 0f);
+		health_bar_1.SetActive (health == 1f);
+		health_bar_2.SetActive (health == 2f);
+		health_bar_3.SetActive (health == 3f);
+		health_bar_4.SetActive (health == 4f);
+		health_bar_5.SetActive (health == 5f);
+		health_bar_6.SetActive (health == 6f);
+
+		// health_reduction is set true each frame and cleared from the second frame of the hit on,
+		// so each hit takes one point at any frame rate.
 		if(player_takes_damage == true){
 			myRenderer.material = player_damage_color;
 			timer_damage += Time.deltaTime;
 			health_reduction = true;
 
-			if (timer_damage > 0.0489f && timer_damage < time_damage_disappears) {
+			if (timer_damage > Time.deltaTime && timer_damage < time_damage_disappears) {
 				health_reduction = false;
 	
 			}
@@ -296,10 +306,9 @@ public class Player_control_script : MonoBehaviour {
 
 			timer_enemy_damages_player += Time.deltaTime;
 
-			// Only frames inside the first 0.05 s of contact take a point, so one enemy touch
-			// costs one to three points depending on frame rate. The timer resets only on trigger
-			// exit.
-			if (timer_enemy_damages_player > 0f && timer_enemy_damages_player < 0.05) {
+			// Only the first frame of contact takes a point, so one enemy touch costs one point at
+			// any frame rate. The timer resets only on trigger exit.
+			if (timer_enemy_damages_player > 0f && timer_enemy_damages_player <= Time.deltaTime) {
 
 				health--;
 
@@ -409,15 +418,12 @@ public class Player_control_script : MonoBehaviour {
 			player_touched_the_floor = false;
 		}
 
-		// This else clears player_touched_the_floor for every non-slide tag, so the "floor"
-		// assignment just above never survives.
 		if (other.gameObject.tag == "slide_floor") {
 			player_touched_the_floor = true;
 			maxSpeed = 70;
 			player_colliding_with_slide_floor = true;
 
 		} else {
-			player_touched_the_floor = false;
 			player_colliding_with_slide_floor = false;
 		}
 

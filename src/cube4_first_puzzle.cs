@@ -71,9 +71,8 @@ public class cube4_first_puzzle : MonoBehaviour
             // Keeps counting after the puzzle is solved.
             timer_for_solved_puzzle_or_obstacle_sound_effect += Time.deltaTime;
 
-            // Play is called on every frame whose elapsed time falls between 0.2 and 0.3 s. At 60
-            // fps that is about six calls, and each one restarts the clip.
-            if (timer_for_solved_puzzle_or_obstacle_sound_effect > 0.2 && timer_for_solved_puzzle_or_obstacle_sound_effect < 0.3) {
+            // The sound starts once, between 0.2 and 0.3 s after the puzzle is solved.
+            if (timer_for_solved_puzzle_or_obstacle_sound_effect > 0.2 && timer_for_solved_puzzle_or_obstacle_sound_effect < 0.3 && !solved_puzzle_or_obstacle_sound_effect.isPlaying) {
                 solved_puzzle_or_obstacle_sound_effect.Play();
             }
             

@@ -81,12 +81,15 @@ public class enemy_script : MonoBehaviour
      cause_damage_to_player_particles.SetActive (false);
      enemy_robot_damage_player_sound.Stop();
     }
-    // At exactly max_range neither branch runs. Within range, Play is called every frame.
+    // At exactly max_range neither branch runs. Within range, the sound starts only when it is not
+    // already playing, so it is heard through instead of restarting every frame.
     if (Vector3.Distance(transform.position, target.position) < max_range)
     {
      transform.Translate(new Vector3(0, 0, 0));
      cause_damage_to_player_particles.SetActive (true);
-     enemy_robot_damage_player_sound.Play();
+     if (!enemy_robot_damage_player_sound.isPlaying) {
+        enemy_robot_damage_player_sound.Play();
+     }
     }
 }
 

@@ -37,7 +37,8 @@ public class enemy_trigger_script : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        if (playerInTerritory) {
+        // Once the Player has defeated the enemy, there is nothing left to move.
+        if (playerInTerritory && access_enemy_script != null) {
             access_enemy_script.MoveToPlayer();
         }
     }

@@ -11,6 +11,8 @@ public class harp_platform_script : MonoBehaviour
 
     public float forceY;
 
+    public float max_height;
+
      public CannonTargetPlatformScript access_target_platform_script; // Access the attached script to this object
      public CannonTargetPlatformScript_2 access_target_platform_script_2; // Access the attached script to this object
      public CannonTargetPlatformScript_3 access_target_platform_script_3; // Access the attached script to this object
@@ -37,18 +39,17 @@ public class harp_platform_script : MonoBehaviour
             Vector3 position_x = transform.position;
              v.x = position_x.x;
             Vector3 position_y = transform.position;
-             // Rises forceY units per second. For example, forceY 2 at 60 fps adds about 0.033 per
-             // frame. No height limit is applied, so it keeps rising.
-             v.y = position_y.y + (forceY * Time.deltaTime);
+             // Rises forceY units per second up to max_height. For example, forceY 2 at 60 fps adds
+             // about 0.033 per frame.
+             v.y = Mathf.Min(position_y.y + (forceY * Time.deltaTime), max_height);
              v.z = transform.position.z;
             transform.position = v;
 
             // Starts counting only once all four targets report a hit.
             timer_for_solved_puzzle_or_obstacle_sound_effect += Time.deltaTime;
 
-            // Play is called on every frame whose elapsed time falls between 0.7 and 0.8 s after
-            // that moment.
-            if (timer_for_solved_puzzle_or_obstacle_sound_effect > 0.7 && timer_for_solved_puzzle_or_obstacle_sound_effect < 0.8) {
+            // The sound starts once, between 0.7 and 0.8 s after that moment.
+            if (timer_for_solved_puzzle_or_obstacle_sound_effect > 0.7 && timer_for_solved_puzzle_or_obstacle_sound_effect < 0.8 && !solved_puzzle_or_obstacle_sound_effect.isPlaying) {
                 solved_puzzle_or_obstacle_sound_effect.Play();
             }
              

@@ -79,6 +79,7 @@ public class LevelTests : GameTest
         Assert.False(Shown("Cannon_and_all_elements"));
         Run("frames 200");
         Assert.Null(Object("CannonBall(Clone)"));
+        Near(5, Position("harp_platform_script").y);
     }
 
     [Fact]
@@ -103,6 +104,8 @@ public class LevelTests : GameTest
         Run("frames 60", "collide Player game_over_floor", "frames 1");
         Assert.True(Active("cause_damage_to_player_particles"));
         Assert.True(Playing("enemy_script", 0));
+        Run("frames 3");
+        Near(4 * Frame, Script<AudioSource>("enemy_script").time);
 
         Run("exit Player enemy_trigger_script", "frames 1");
         Assert.False(Playing("enemy_trigger_script", 0));
@@ -115,7 +118,8 @@ public class LevelTests : GameTest
     public void DefeatZoneDestroysTheEnemyWithParticlesForAMoment()
     {
         Level();
-        Run("enter Player collider_to_defeat_enemy", "frames 1");
+        // Defeated inside its territory, where the chase was driving it.
+        Run("enter Player enemy_trigger_script", "enter Player collider_to_defeat_enemy", "frames 1");
         Assert.Null(Object("enemy_script"));
         Assert.True(Active("enemy_gets_destroyed_particles"));
         Run("frames 9");
@@ -141,7 +145,7 @@ public class LevelTests : GameTest
         Run("frames 2");
         Assert.True(Playing(cubes[3], 2));
         Assert.All(cubes, cube => Assert.Equal("box_hit_correct_color", Material(cube)));
-        Near(13 * 10 * Frame, Velocity("left_door_script").x);
+        Near(13 * 10 * Time.fixedDeltaTime, Velocity("left_door_script").x);
     }
 
     [Fact]
@@ -197,9 +201,10 @@ public class LevelTests : GameTest
         float turned = Object("moving_rotating_platform_y_axis").transform.rotation.eulerAngles.y;
         float pivot = Object("pivot_point_rotate_trap_platform_1").transform.rotation.eulerAngles.z;
         Run("frames 60");
-        Near(y.y + 5, Velocity("moving_platform_y_axis").y);
-        Near(z.z + 5, Velocity("moving_platform_z_axis").z);
-        Near(spin.y + 5, Velocity("moving_rotating_platform_y_axis").y);
+        float pushed = 60 * 5 * Time.fixedDeltaTime;
+        Near(y.y + pushed, Velocity("moving_platform_y_axis").y);
+        Near(z.z + pushed, Velocity("moving_platform_z_axis").z);
+        Near(spin.y + pushed, Velocity("moving_rotating_platform_y_axis").y);
         Near(turned + 45, Object("moving_rotating_platform_y_axis").transform.rotation.eulerAngles.y);
         Near(pivot + 120, Object("pivot_point_rotate_trap_platform_1").transform.rotation.eulerAngles.z);
 

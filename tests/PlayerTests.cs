@@ -22,6 +22,9 @@ public class PlayerTests : GameTest
         Run("axis Vertical 1", "frames 1");
         Near(-35 * Frame, Velocity("Player").z);
         Near(Velocity("Player").z * Frame, Position("Player").z);
+        // A second of input adds maxSpeed, though frames outnumber physics steps.
+        Run("frames 59");
+        Near(-35, Velocity("Player").z);
 
         Run("press Jump", "frames 1");
         float before = Velocity("Player").z;
@@ -59,7 +62,7 @@ public class PlayerTests : GameTest
         float before = Velocity("Player").y;
         Run("press Jump", "frames 1");
         // The ground's push of 4 comes on top of the jump.
-        Near((300 + 4) * Frame, Velocity("Player").y - before);
+        Near(300 * Time.fixedDeltaTime + 4 * Frame, Velocity("Player").y - before);
         Assert.True(Playing("Player", 0));
 
         Run("press Jump", "frames 1", "frames 1");
@@ -106,30 +109,32 @@ public class PlayerTests : GameTest
     string[] Bars() => Enumerable.Range(0, 7).Select(i => "health_bar_" + i).Where(Active).ToArray();
 
     [Fact]
-    public void RollingRockFlashesAndTakesAPointEachFrameOfItsFirstMoment()
+    public void RollingRockFlashesAndTakesOnePointAHit()
     {
         Level();
         Run("collide Player rolling_rock", "frames 1");
         Assert.Equal("player_damage_color", Material("Player"));
 
         Run("frames 5");
-        Assert.Equal(4, Player.health);
+        Assert.Equal(5, Player.health);
+        Assert.Equal(new[] { "health_bar_5" }, Bars());
         Run("frames 23");
         Assert.Equal("player_damage_color", Material("Player"));
         Run("frames 1");
         Assert.Equal("default_player_color", Material("Player"));
-        Assert.Equal(4, Player.health);
+        Assert.Equal(5, Player.health);
     }
 
     [Fact]
-    public void EnemyInsideTakesPointsOnlyAtFirstUntilExit()
+    public void EnemyInsideTakesOnePointUntilExit()
     {
         Level();
         Run("enter Player enemy", "frames 30");
-        Assert.Equal(4, Player.health);
+        Assert.Equal(5, Player.health);
+        Assert.Equal(new[] { "health_bar_5" }, Bars());
 
         Run("exit Player enemy", "frames 1", "enter Player enemy", "frames 30");
-        Assert.Equal(2, Player.health);
+        Assert.Equal(4, Player.health);
     }
 
     [Fact]

@@ -4,7 +4,8 @@ namespace UnityEngine
     public class Component : Object
     {
         public GameObject gameObject { get; internal set; }
-        public Transform transform => gameObject.transform;
+        // As in the engine, a destroyed object's components can no longer reach its transform.
+        public Transform transform => this ? gameObject.transform : throw new MissingReferenceException(GetType().Name + " of a destroyed object");
 
         public override string name => gameObject.name;
 
@@ -50,13 +51,16 @@ namespace UnityEngine
     {
     }
 
+    // The host moves time on while it plays; Play starts the clip again from its beginning.
     public class AudioSource : Behaviour
     {
         public bool isPlaying { get; private set; }
+        public float time { get; set; }
 
         public void Play()
         {
             isPlaying = true;
+            time = 0;
         }
 
         public void Stop()
@@ -65,14 +69,15 @@ namespace UnityEngine
         }
     }
 
-    // No solver: forces change the velocity at mass 1, and the host moves the object by it.
+    // No solver: each force added acts for one physics step at mass 1, as the engine sums the forces
+    // of every frame since its last step; the host moves the object by the velocity.
     public class Rigidbody : Component
     {
         public Vector3 velocity { get; set; }
 
         public void AddForce(Vector3 force)
         {
-            velocity = velocity + force * Time.deltaTime;
+            velocity = velocity + force * Time.fixedDeltaTime;
         }
     }
 

@@ -1,5 +1,5 @@
-// Stands in for the Unity engine (not rebuilt here): frame time, input, log and saved settings.
-// The host sets the frame time and stands in for the keyboard.
+// Stands in for the Unity engine (not rebuilt here): frame and physics time, maths, input, log and
+// saved settings. The host sets the frame time and stands in for the keyboard.
 using System;
 using System.Collections.Generic;
 
@@ -8,6 +8,15 @@ namespace UnityEngine
     public static class Time
     {
         public static float deltaTime { get; set; }
+        public static float fixedDeltaTime => 0.02f;
+    }
+
+    public static class Mathf
+    {
+        public static float Min(float a, float b)
+        {
+            return Math.Min(a, b);
+        }
     }
 
     public static class Input

@@ -1,8 +1,16 @@
 // Stands in for the Unity engine (not rebuilt here): the base of everything the engine owns.
+using System;
 using System.Linq;
 
 namespace UnityEngine
 {
+    public class MissingReferenceException : Exception
+    {
+        public MissingReferenceException(string message) : base(message)
+        {
+        }
+    }
+
     public class Object
     {
         internal bool destroyed;
@@ -57,6 +65,7 @@ namespace UnityEngine
             obj.destroyed = true;
             if (obj is GameObject gameObject) {
                 GameObject.all.Remove(gameObject);
+                gameObject.components.ForEach(c => c.destroyed = true);
             }
         }
     }
