@@ -2,20 +2,20 @@ using UnityEngine;
 
 public class CannonFollower : MonoBehaviour
 {
-    GameObject turretObj;
+    GameObject player;
 
     // Start is called before the first frame update
     void Start()
     {
         // Looked up once by name, so a Player created later is not picked up.
-        turretObj = GameObject.Find("Player");
+        player = GameObject.Find("Player");
     }
 
     // Update is called once per frame
     void Update()
     {
-        if (turretObj != null) {
-            transform.LookAt(turretObj.transform.position);
+        if (player != null) {
+            transform.LookAt(player.transform.position);
         }
         
         else {

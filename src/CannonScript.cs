@@ -20,7 +20,7 @@ public class CannonScript : MonoBehaviour
     /// </summary>
     float timer;
 
-    GameObject turretObj;
+    GameObject player;
 
     public cannon_area_trigger_script access_cannon_area_trigger_script; // Access the attached script to this object
     public CannonTargetPlatformScript access_cannon_target_platform_script; // Access the attached script to this object
@@ -36,7 +36,7 @@ public class CannonScript : MonoBehaviour
 
     void Start()
     {
-        turretObj = GameObject.Find("Player");
+        player = GameObject.Find("Player");
 
         cannon_stopped_firing_permanately = false;
 
@@ -52,8 +52,8 @@ public class CannonScript : MonoBehaviour
     {
         if (access_cannon_area_trigger_script.activate_cannon && !cannon_stopped_firing_permanately) {
             timer += Time.deltaTime;
-             if (turretObj != null) {
-            transform.LookAt(turretObj.transform.position);
+             if (player != null) {
+            transform.LookAt(player.transform.position);
         }
         
         else {
