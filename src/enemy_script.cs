@@ -40,14 +40,14 @@ public class enemy_script : MonoBehaviour
         // Orbits at 9 degrees per second around the anchor's up axis.
         transform.RotateAround (object_for_enemy_to_rotate_around.transform.position, 
         object_for_enemy_to_rotate_around.transform.up, 9 * Time.deltaTime);
-        Vector3 currentAngle = transform.position;
+        Vector3 currentPosition = transform.position;
 
         timer_to_rotate += Time.deltaTime;
 
-        // For the first 0.3 s of each 4 s cycle, it also turns about its up axis by currentAngle.x
-        // degrees each frame. currentAngle holds the world position.
+        // For the first 0.3 s of each 4 s cycle, it also turns about its up axis by
+        // currentPosition.x degrees each frame.
         if (timer_to_rotate > 0f && timer_to_rotate < 0.3) {
-            transform.Rotate(Vector3.up * currentAngle.x);
+            transform.Rotate(Vector3.up * currentPosition.x);
         }
 
         if (timer_to_rotate >= 4f) {
