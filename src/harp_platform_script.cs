@@ -36,13 +36,9 @@ public class harp_platform_script : MonoBehaviour
           && access_target_platform_script_3.cannon_fireball_hit_target_platform && access_target_platform_script_4.cannon_fireball_hit_target_platform
           ) {
             Vector3 v = transform.position;
-            Vector3 position_x = transform.position;
-             v.x = position_x.x;
-            Vector3 position_y = transform.position;
              // Rises forceY units per second up to max_height. For example, forceY 2 at 60 fps adds
              // about 0.033 per frame.
-             v.y = Mathf.Min(position_y.y + (forceY * Time.deltaTime), max_height);
-             v.z = transform.position.z;
+             v.y = Mathf.Min(v.y + (forceY * Time.deltaTime), max_height);
             transform.position = v;
 
             // Starts counting only once all four targets report a hit.
