@@ -38,7 +38,7 @@ public class moving_rotating_platform_y_axis : MonoBehaviour
     {
 
         Vector3 rotate = new Vector3(0f, rotation_speed * Time.deltaTime, 0f);
-        (transform).Rotate(rotate);
+        transform.Rotate(rotate);
 
 
         Vector3 rb_y_speed = new Vector3(0f, speed, 0f);

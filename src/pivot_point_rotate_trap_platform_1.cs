@@ -15,7 +15,7 @@ public class pivot_point_rotate_trap_platform_1 : MonoBehaviour
     {
         // Applied per frame, not per second: 2 at 60 fps turns 120 degrees a second.
         Vector3 rotate = new Vector3(0f, 0f, rotation_speed);
-        (transform).Rotate(rotate);
+        transform.Rotate(rotate);
 
     }
 }
